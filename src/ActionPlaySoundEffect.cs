@@ -1,0 +1,33 @@
+using UnityEngine;
+
+[RequireComponent(typeof(DecisionParser))]
+public class ActionPlaySoundEffect : MonoBehaviour, IAction
+{
+    public int actionExecutionOrder;
+    public AudioClip audioClip;
+    private AudioSource audioSource;
+
+    public Status status { get; set; }
+    public int executionOrder { get; set; }
+
+    public void Start()
+    {
+        executionOrder = actionExecutionOrder;
+
+        // Needs an AudioSource on this object, and it must be in place by Start.
+        audioSource = GetComponent<AudioSource>();
+
+        this.status = Status.IDLE;
+    }
+
+    public void Command<T>(T arg1)
+    {
+        this.status = Status.RUNNING;
+
+        // Replaces the clip on the shared source, which cuts off anything it was playing.
+        audioSource.clip = audioClip;
+        audioSource.Play();
+
+        this.status = Status.FINISHED;
+    }
+}
