@@ -1,0 +1,6 @@
+public enum Status
+{
+    IDLE,
+    RUNNING,
+    FINISHED
+}
