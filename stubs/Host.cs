@@ -69,7 +69,7 @@ namespace UnityEngine
         }
 
         private static List<MonoBehaviour> Running() =>
-            SceneManager.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<MonoBehaviour>()).Where(b => b.enabled).ToList();
+            SceneManager.ActiveComponents<MonoBehaviour>().Where(b => b.enabled).ToList();
 
         private static void Resume(bool endOfFrame)
         {

@@ -20,6 +20,9 @@ namespace UnityEngine.SceneManagement
 
         public static Scene GetActiveScene() => activeScene;
 
+        // The components of type T on the active objects of the active scene.
+        internal static IEnumerable<T> ActiveComponents<T>() => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<T>());
+
         /// <summary>
         /// Destroys the objects of the active scene, which ends their coroutines, and makes the named
         /// scene active.

@@ -14,7 +14,7 @@ namespace UnityEngine
         public string name { get; set; }
 
         public static T FindObjectOfType<T>() where T : Object =>
-            SceneManager.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<T>()).FirstOrDefault();
+            SceneManager.ActiveComponents<T>().FirstOrDefault();
     }
 
     public class GameObject : Object
