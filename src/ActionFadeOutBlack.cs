@@ -20,7 +20,7 @@ public class ActionFadeOutBlack : MonoBehaviour, IAction
     }
 
     /// <summary>
-    /// Fades the screen to black, then hides it, and holds the sequence until the fade has ended.
+    /// Fades the screen to black, leaves it up, and holds the sequence until the fade has ended.
     /// </summary>
     public void Command<T>(T arg1)
     {
@@ -43,8 +43,6 @@ public class ActionFadeOutBlack : MonoBehaviour, IAction
     IEnumerator WaitToDisable(float _time)
     {
         yield return new WaitForSeconds(_time);
-        // The screen is hidden when the fade ends, so black does not stay up after this action.
-        blackScreen.gameObject.SetActive(false);
 
         this.status = Status.FINISHED;
     }

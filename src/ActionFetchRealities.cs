@@ -22,10 +22,10 @@ public class ActionFetchRealities : MonoBehaviour, IAction
         if (environment == null)
         {
             Debug.LogError("Environment container not found.");
+            return;
         }
 
-        // The array is sized once at Start. Children added later will overflow it, and a missing
-        // Environment throws here after the error log.
+        // The array is sized once at Start. Children added later will overflow it.
         realities = new GameObject[environment.transform.childCount];
     }
 

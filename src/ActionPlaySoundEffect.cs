@@ -1,6 +1,6 @@
 using UnityEngine;
 
-[RequireComponent(typeof(DecisionParser))]
+[RequireComponent(typeof(AudioSource))]
 public class ActionPlaySoundEffect : MonoBehaviour, IAction
 {
     public int actionExecutionOrder;
@@ -14,7 +14,7 @@ public class ActionPlaySoundEffect : MonoBehaviour, IAction
     {
         executionOrder = actionExecutionOrder;
 
-        // Needs an AudioSource on this object, and it must be in place by Start.
+        // RequireComponent puts an AudioSource on this object.
         audioSource = GetComponent<AudioSource>();
 
         this.status = Status.IDLE;

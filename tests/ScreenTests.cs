@@ -54,7 +54,7 @@ public class ScreenTests
         Assert.InRange(image.canvasRenderer.GetAlpha(), 0.1f, 0.9f);
         Stage.Steps(4);
         Assert.Equal(1, image.canvasRenderer.GetAlpha());
-        Assert.False(image.gameObject.activeSelf);
+        Assert.True(image.gameObject.activeSelf);
 
         // Fading to black leaves the screen up at full alpha; fading from black hides it.
         (image, button) = Screen<ActionFadingScreen>(false, "fadingTime", 1f, "fadeToBlack", true);
