@@ -26,8 +26,6 @@ public class ActionDisableBasedOnDialogueLanguage : MonoBehaviour, IAction
     {
         this.status = Status.RUNNING;
 
-        GameObject pcdsm = GameObject.Find("Dialogue Manager");
-
         if (language == PixelCrushers.DialogueSystem.Localization.Language)
         {
             gameObject.SetActive(true);
