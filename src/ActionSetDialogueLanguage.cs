@@ -25,7 +25,7 @@ public class ActionSetDialogueLanguage : MonoBehaviour, IAction
         this.status = Status.RUNNING;
 
         //change language
-        FindObjectOfType<DialogueSystemController>().GetComponent<DialogueSystemController>().SetLanguage(language);
+        FindObjectOfType<DialogueSystemController>().SetLanguage(language);
         this.status = Status.FINISHED;
     }
 }
