@@ -23,7 +23,7 @@ public class ActionSetNPCVariable : MonoBehaviour, IAction
 
         // Sets a Dialogue System Lua variable named by npcName to newValue, always stored as a
         // string.
-        DialogueLua.SetVariable(npcName, newValue.ToString());
+        DialogueLua.SetVariable(npcName, newValue);
 
         this.status = Status.FINISHED;
     }
