@@ -37,10 +37,10 @@ public class ActionFadeOutBlack : MonoBehaviour, IAction
         blackScreen.GetComponent<Image>().CrossFadeAlpha(0, 0, false);
         blackScreen.GetComponent<Image>().CrossFadeAlpha(1, _time, false);
 
-        StartCoroutine(WaitToDisable(_time));
+        StartCoroutine(WaitToFinish(_time));
     }
 
-    IEnumerator WaitToDisable(float _time)
+    IEnumerator WaitToFinish(float _time)
     {
         yield return new WaitForSeconds(_time);
 
